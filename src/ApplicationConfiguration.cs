@@ -8,6 +8,8 @@ internal static class ApplicationConfiguration{
     Application.EnableVisualStyles();
     // Throws if called after the first window has been created.
     Application.SetCompatibleTextRenderingDefault(false);
+#if NET
     Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
   }
 }
