@@ -31,17 +31,18 @@ public class FrmToULic : Form
     }
 
     /// <summary>
-    /// Filling the agreement text is handed to a separate thread. If creating or starting that
+    /// A separate thread hands filling the agreement text back to this form's own thread, since
+    /// the rich text box must not be touched from another thread. If creating or starting that
     /// thread throws, the application ends with exit code 1.
     /// </summary>
     private void FrmToULic_Load(object sender, EventArgs e)
     {
-        //  LAUNCH this form's main business logic function in its own thread.
+        //  LAUNCH this form's main business logic function; its own thread hands it back to this form's thread.
         try
         {
             var objThread = new Thread(() =>
             {
-                FunctionOnLoad();
+                BeginInvoke(new MethodInvoker(FunctionOnLoad));
             }) { Priority = ThreadPriority.Normal };
             objThread.SetApartmentState(ApartmentState.MTA);
             objThread.Start();
