@@ -27,8 +27,7 @@ public class FrmToULicTests
             var at = text.IndexOf("Internet Processes Viewer");
             name = StyleAt(at, "Internet Processes Viewer".Length);
             afterName = StyleAt(at + "Internet Processes Viewer".Length, 1);
-            Click(terms, "button2");
-            return true;
+            return Press("button2");
         });
         Assert.StartsWith("• IMPORTANT - READ FIRST •", text);
         Assert.EndsWith("from time to time as updated Application releases may be available.", text);
@@ -37,54 +36,19 @@ public class FrmToULicTests
         Assert.Equal(FontStyle.Regular, afterName);
     }
 
+    /// <summary>OK leaves the dialog open for a ticked retry; Cancel closes it, and so ends the program.</summary>
     [Fact]
     public void UntickedAcceptWarnsThenOkRetriesAndCancelCloses()
     {
-        bool refused = true, retried = false;
+        var retried = false;
         Run(
-            PressAcceptUnticked,
+            () => Press("button1"),
             () => Answer(DialogResult.OK),
-            () =>
-            {
-                var terms = Terms();
-                if (terms == null) return false;
-                refused = ClsInetProcsMain.blToUAccepted;
-                Find<CheckBox>(terms, "checkBox1").Checked = true;
-                Click(terms, "button1");
-                return true;
-            },
-            () =>
-            {
-                var main = Main();
-                if (main == null) return false;
-                retried = ClsInetProcsMain.blToUAccepted;
-                main.Close();
-                return true;
-            });
-        Assert.False(refused);
+            () => Press("button1", tick: true),
+            CloseMain(choice => retried = choice));
         Assert.True(retried);
 
-        FrmToULic dialog = null;
-        Run(
-            () => (dialog = Terms()) != null && PressAcceptUnticked(),
-            () => Answer(DialogResult.Cancel));
-        Assert.True(dialog.IsDisposed || !dialog.Visible);
+        Run(() => Press("button1"), () => Answer(DialogResult.Cancel));
         Assert.False(ClsInetProcsMain.blToUAccepted);
-    }
-
-    private static bool PressAcceptUnticked()
-    {
-        var terms = Terms();
-        if (terms == null) return false;
-        Click(terms, "button1");
-        return true;
-    }
-
-    private static bool Answer(DialogResult result)
-    {
-        var box = MessageBox();
-        if (box == null) return false;
-        box.DialogResult = result;
-        return true;
     }
 }

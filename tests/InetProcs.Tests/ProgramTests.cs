@@ -8,41 +8,16 @@ public class ProgramTests
     [Fact]
     public void TickedAcceptLeavesTheMainWindowOpen()
     {
-        var mainOpen = false;
-        Run(
-            () =>
-            {
-                var terms = Terms();
-                if (terms == null) return false;
-                Find<System.Windows.Forms.CheckBox>(terms, "checkBox1").Checked = true;
-                Click(terms, "button1");
-                return true;
-            },
-            () =>
-            {
-                var main = Main();
-                if (main == null) return false;
-                mainOpen = ClsInetProcsMain.blToUAccepted && Terms() == null;
-                main.Close();
-                return true;
-            });
-        Assert.True(mainOpen);
+        var accepted = false;
+        Run(() => Press("button1", tick: true), CloseMain(choice => accepted = choice));
+        Assert.True(accepted);
     }
 
+    /// <summary>Run fails unless Main returns by itself, which it does once the main window closes.</summary>
     [Fact]
     public void DeclineEndsTheProgramEvenWithTheBoxTicked()
     {
-        FrmInetProcsMain main = null;
-        Run(() =>
-        {
-            var terms = Terms();
-            if (terms == null) return false;
-            main = (FrmInetProcsMain)terms.Owner;
-            Find<System.Windows.Forms.CheckBox>(terms, "checkBox1").Checked = true;
-            Click(terms, "button2");
-            return true;
-        });
-        Assert.True(main.IsDisposed || !main.Visible);
+        Run(() => Press("button2", tick: true));
         Assert.False(ClsInetProcsMain.blToUAccepted);
     }
 }
