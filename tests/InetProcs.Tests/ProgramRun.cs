@@ -28,8 +28,15 @@ internal static class ProgramRun
                 if (clock.Elapsed < TimeSpan.FromSeconds(30)) return;
                 hung = true;
                 // One form a tick, the newest first, so that each modal loop ends before its owner closes.
-                Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible)?.Close();
+                // A form is enabled first: one left disabled by a modal box that failed ignores Close.
+                var newest = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (newest == null) return;
+                newest.Enabled = true;
+                newest.Close();
             };
+            // A control touched from a thread other than its own then throws every time, not only
+            // when it happens to race with painting.
+            Control.CheckForIllegalCrossThreadCalls = true;
             timer.Start();
             typeof(FrmInetProcsMain).Assembly.EntryPoint.Invoke(null, null);
         }
